@@ -317,7 +317,7 @@ namespace EvnoMex
                         // Layers are listed from the top layer down, so index 0 shows nZ - 1.
                         comboBox_Layer.Items.Add((_dfs3FileRIn.nZ - 1 - k).ToString("0"));
                     }
-                    if (_dfs3FileRIn.nZ > 1) comboBox_RItems.Items.Add("All Layers");
+                    if (_dfs3FileRIn.nZ > 1) comboBox_Layer.Items.Add("All Layers");
 
                     comboBox_Layer.SelectedIndex = 0;
                 }
@@ -581,7 +581,7 @@ namespace EvnoMex
                     
                     int z0 = _okDfs3? comboBox_Layer.SelectedIndex: 0;
                     int z1 = z0;
-                    bool okAllLayers = _okDfs3 && comboBox_RItems.SelectedIndex == _dfs3FileRIn.nZ;
+                    bool okAllLayers = _okDfs3 && comboBox_Layer.SelectedIndex == _dfs3FileRIn.nZ;
                     if (okAllLayers)
                     {
                         z0 = 0;
@@ -598,7 +598,7 @@ namespace EvnoMex
                         String sIt = okAllItems ? "Item= " + (k + 1).ToString("0") + "/" +
                             _dfs2FileRIn.nI.ToString("0") + ", " : "";
 
-                        for (int z = z0; z >= z1; z--)
+                        for (int z = z0; z <= z1; z++)
                         {
                             String sLy = okAllLayers ? "Layer= " + (z + 1).ToString("0") + "/" +
                                 _dfs3FileRIn.nZ.ToString("0") + ", " : "";
@@ -607,7 +607,7 @@ namespace EvnoMex
                             // blank line.
                             if (okAllItems || okAllLayers)
                             {
-                                if (k > 0 || z>0) FPostFile.WriteLine();
+                                if (k > k0 || z > z0) FPostFile.WriteLine();
                                 FPostFile.WriteLine(sIt + sLy);
                             }
                             FPostFile.WriteLine(s);
@@ -822,8 +822,8 @@ namespace EvnoMex
             if (!okInput)
             {
 
-                // Tab 1 is the "Input Files" tab, because it is added to the tab control first.
-                String s2 = "Please go to the '" + tabControl1.TabPages[1].Text + "' tab and specify the following file";
+                // Tab 0 is the "Input Files" tab, because it is added to the tab control first.
+                String s2 = "Please go to the '" + tabControl1.TabPages[0].Text + "' tab and specify the following file";
                 if(nfiles>1) s2 += "s";
                 s2 += ":"+ Environment.NewLine + s;
                 MessageBox.Show(s2, "Error message", MessageBoxButtons.OK, MessageBoxIcon.Error);
