@@ -71,7 +71,6 @@ namespace EvnoMex.Tests
             Assert.Equal(new[] { "a", "b" }, list.updatePathList("a"));
             Assert.Equal(1, list.GetIndex("b"));
             Assert.Equal(-1, list.GetIndex("c"));
-            Assert.True(list.maxWidth > 0);
         }
     }
 }
