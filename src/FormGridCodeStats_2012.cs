@@ -551,11 +551,12 @@ namespace EvnoMex
                     sOutFile = sOutFile + "_Count.csv";
                 }
 
+                StreamWriter FPostFile = null;
                 try
                 {
                     // The CSV is written next to the result file and replaces any file of the same
                     // name.
-                    StreamWriter FPostFile = new StreamWriter(
+                    FPostFile = new StreamWriter(
                         Path.Combine(comboBox_RPathIn.Items[comboBox_RPathIn.SelectedIndex].ToString(),
                         sOutFile), false);
                     String s = "Date & Time";
@@ -782,8 +783,12 @@ namespace EvnoMex
                 }
                 catch (Exception ex)
                 {
-                    // Any failure while writing or reading ends up here. The tabs are enabled
-                    // again after this block in both cases.
+                    // Any failure while writing or reading ends up here. The csv and result files
+                    // are closed, so that neither stays locked, and the tabs are enabled again
+                    // after this block in both cases.
+                    if (FPostFile != null) FPostFile.Close();
+                    if (_okDfs3) _dfs3FileRIn.Close();
+                    else _dfs2FileRIn.Close();
                     MessageBox.Show("Unable to create the csv output file labeled as" + Environment.NewLine +
                         sOutFile + Environment.NewLine + ex.Message,
                         "Error message", MessageBoxButtons.OK, MessageBoxIcon.Error);
