@@ -1028,14 +1028,14 @@ namespace EvnoMex
             int k = comboBox_RItems.SelectedIndex;
             // The Count option is offered only for a single-time-step dfs2 item described as "Grid
             // Codes" with the unit "Integer", that is, a second zone map.
-            bool bOut = comboBox_RItems.Items.Count > 0 && !_okDfs3 && _dfs2FileRIn.OkHeader && _dfs2FileRIn.nT==1 &&
+            bool okCount = comboBox_RItems.Items.Count > 0 && !_okDfs3 && _dfs2FileRIn.OkHeader && _dfs2FileRIn.nT==1 &&
                 k > -1 && k < _dfs2FileRIn.nI &&
                 _dfs2FileRIn.QuantityI[k].ItemDescription.Equals("Grid Codes", StringComparison.OrdinalIgnoreCase) && 
                 _dfs2FileRIn.QuantityI[k].UnitAbbreviation.Equals("Integer", StringComparison.OrdinalIgnoreCase);
-            radioButton_Count.Visible = bOut;
+            radioButton_Count.Visible = okCount;
             // When Count is hidden while it is selected, the choice moves to Number of Values, so
             // that a hidden option never stays active.
-            if(!bOut && radioButton_Count.Checked) radioButton_NumValues.Checked = true;
+            if(!okCount && radioButton_Count.Checked) radioButton_NumValues.Checked = true;
        }
 
         /// <summary>
