@@ -35,7 +35,7 @@ namespace EvnoMex
         /// </summary>
         private bool _okChanging;
         /// <summary>
-        /// flag to indicatiewwhether _dfs2File or _dfs3File are being used
+        /// flag to indicate whether _dfs2FileRIn or _dfs3FileRIn is being used
         /// </summary>
         private bool _okDfs3;
         /// <summary>
